@@ -7,7 +7,6 @@ using System.IO;
 
 using Daldevel.Private.Controls;
 using Daldevel.Private.Helpers;
-using Daldevel.Private.Properties;
 using Daldevel.QuickIT.Managers;
 using Daldevel.QuickIT.Business;
 using Daldevel.QuickIT.Properties;

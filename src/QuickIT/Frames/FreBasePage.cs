@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.ComponentModel;
-using Daldevel.Private.Properties;
 using Daldevel.Private.Frames;
 using Daldevel.QuickIT.Managers;
 using Daldevel.QuickIT.Helpers;

@@ -907,6 +907,7 @@ namespace Daldevel.QuickIT.Frames
             base.SetControlStates();
 
             Visible = Core.ExplorerView == ExplorerView.Process;
+            panel1.BackColor = Core.Options.ProcessPreviewBackColor;
 
             if (Core.Options.FreProcessContainer2.Panel2Collapsed)
             {

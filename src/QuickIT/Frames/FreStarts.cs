@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Media;
 using System.Windows.Forms;
+using Daldevel.Private.Business.Options;
 using Daldevel.Private.Controls;
 using Daldevel.QuickIT.Business;
 using Daldevel.QuickIT.Managers;
@@ -63,7 +64,7 @@ namespace Daldevel.QuickIT.Frames
 			this.tvCategories = new System.Windows.Forms.TreeView();
 			this.imageList = new System.Windows.Forms.ImageList(this.components);
 			this.splitContainer2 = new System.Windows.Forms.SplitContainer();
-			this.lvList = new Daldevel.Private.Controls.EnhancedListView();
+			this.lvList = new EnhancedListView();
 			this.freFileInfo1 = new Daldevel.QuickIT.Frames.FreFileInfo();
 			this.headerStrip = new System.Windows.Forms.ToolStrip();
 			this.headerTextLabel = new System.Windows.Forms.ToolStripLabel();
@@ -248,8 +249,8 @@ namespace Daldevel.QuickIT.Frames
 		/// </summary>
 		private void butCollapse_Click(object sender, EventArgs e)
 		{
-			Managers.Core.Options.FreStartsContainer2.Panel2Collapsed = !Managers.Core.Options.FreStartsContainer2.Panel2Collapsed;
-			Managers.Core.Options.FreStartsContainer2.Apply(this.splitContainer2);
+			this.Container2Info.Panel2Collapsed = !this.Container2Info.Panel2Collapsed;
+			this.Container2Info.Apply(this.splitContainer2);
 
 			SetControlStates();
 		}
@@ -316,22 +317,50 @@ namespace Daldevel.QuickIT.Frames
 			get {return Managers.Core.StartManager;}
 		}
 
+		/// <summary>
+		/// The view that shows this page; the pages that share this layout name their own.
+		/// </summary>
+		protected virtual ExplorerView PageView
+		{
+			get {return ExplorerView.Start;}
+		}
+
+		protected virtual SplitContainerInfo Container1Info
+		{
+			get {return Managers.Core.Options.FreStartsContainer1;}
+		}
+
+		protected virtual CustomSplitContainerInfo Container2Info
+		{
+			get {return Managers.Core.Options.FreStartsContainer2;}
+		}
+
+		protected virtual ListViewInfo ListViewInfo
+		{
+			get {return Managers.Core.Options.FreStartsListView;}
+		}
+
+		protected virtual ListViewInfo InfoListViewInfo
+		{
+			get {return Managers.Core.Options.FreStartsInfoListView;}
+		}
+
 		#endregion
 
 		#region IDataFrame Members
 
 		/// <summary>
-		/// Restores this pane's splitter, list and info list layouts; these are the FreStarts*
-		/// members of Option, each paired with its control here and in SaveOptions.
+		/// Restores this pane's splitter, list and info list layouts; for this page these are the
+		/// FreStarts* members of Option, each paired with its control here and in SaveOptions.
 		/// </summary>
 		public override void LoadOptions()
 		{
 			base.LoadOptions();
 
-			Managers.Core.Options.FreStartsContainer1.LoadToControl(this.splitContainer1);
-			Managers.Core.Options.FreStartsContainer2.LoadToControl(this.splitContainer2);
-			Managers.Core.Options.FreStartsListView.LoadToControl(this.lvList);
-			Managers.Core.Options.FreStartsInfoListView.LoadToControl(this.freFileInfo1.List);
+			this.Container1Info.LoadToControl(this.splitContainer1);
+			this.Container2Info.LoadToControl(this.splitContainer2);
+			this.ListViewInfo.LoadToControl(this.lvList);
+			this.InfoListViewInfo.LoadToControl(this.freFileInfo1.List);
 
 		}	
 
@@ -339,22 +368,21 @@ namespace Daldevel.QuickIT.Frames
 		{
 			base.SaveOptions();
 
-			Managers.Core.Options.FreStartsContainer1.SaveFromControl(this.splitContainer1);
-			Managers.Core.Options.FreStartsContainer2.SaveFromControl(this.splitContainer2);
-			Managers.Core.Options.FreStartsListView.SaveFromControl(this.lvList);
-			Managers.Core.Options.FreStartsInfoListView.SaveFromControl(this.freFileInfo1.List);
+			this.Container1Info.SaveFromControl(this.splitContainer1);
+			this.Container2Info.SaveFromControl(this.splitContainer2);
+			this.ListViewInfo.SaveFromControl(this.lvList);
+			this.InfoListViewInfo.SaveFromControl(this.freFileInfo1.List);
 		}
 
 		public override void SetControlStates()
 		{
 			base.SetControlStates ();
-			// Only one pane is shown at a time; this one is visible only while the Start view is
-			// active.
-			this.Visible = Managers.Core.ExplorerView == ExplorerView.Start;
+			// Only one pane is shown at a time; this one is visible only while its view is active.
+			this.Visible = Managers.Core.ExplorerView == this.PageView;
 
 			// The button image reflects the action available: Compress while the panel is
 			// collapsed, Expand while it is open.
-			if (Managers.Core.Options.FreStartsContainer2.Panel2Collapsed)
+			if (this.Container2Info.Panel2Collapsed)
 				this.butCollapse.Image = Properties.Resources.Compress;
 			else
 				this.butCollapse.Image = Properties.Resources.Expand;

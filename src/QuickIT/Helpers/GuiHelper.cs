@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using Daldevel.QuickIT.Business;
 using Daldevel.Private.Forms;
-using Daldevel.QuickIT.TranslationManager;
-using iTutorGUI;
 using System.ComponentModel;
 
 

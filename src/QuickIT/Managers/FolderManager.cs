@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using Daldevel.QuickIT.Business;
 using System.IO;
 using Daldevel.QuickIT.Helpers;
-using Daldevel.QuickIT.Core;
-using Daldevel.QuickIT.Utils;
 using Daldevel.Utils;
 
 namespace Daldevel.QuickIT.Managers
@@ -43,9 +41,9 @@ namespace Daldevel.QuickIT.Managers
 
 		private string ExtractCategoryFromLastDirectory(string aDirectory)
 		{
-			// For example, "C:\Docs\Work" gives "Work". With no backslash, LastIndexOf returns -1,
-			// so the whole string is returned.
-			int lCharIndex = aDirectory.LastIndexOf("\\");
+			// For example, "C:\Docs\Work" gives "Work". With no directory separator, LastIndexOf
+			// returns -1, so the whole string is returned.
+			int lCharIndex = aDirectory.LastIndexOf(Path.DirectorySeparatorChar);
 			return aDirectory.Substring(lCharIndex + 1);
 		}
 
@@ -57,9 +55,9 @@ namespace Daldevel.QuickIT.Managers
 		}
 
 		/// <summary>
-		/// Recurses depth first and appends to aList. The category builds up with a leading
-		/// backslash, e.g. "" then "\Work" then "\Work\Notes". If access is denied, the rest of
-		/// that folder is skipped, but links already added stay in aList.
+		/// Recurses depth first and appends to aList. The category builds up like the tree's full
+		/// names, e.g. "" then "Work" then "Work\Notes". If access is denied, the rest of that
+		/// folder is skipped, but links already added stay in aList.
 		/// </summary>
 		private void GetFileObjectsFromDirectory(string aDirectory, string aCategory, List<FileLink> aList)
 		{
@@ -87,7 +85,7 @@ namespace Daldevel.QuickIT.Managers
 
 				foreach (string lDirectory in lDirectories)
 				{
-					string lCategory = aCategory + @"\" + ExtractCategoryFromLastDirectory(lDirectory);
+					string lCategory = CategoryHelper.Combine(aCategory, ExtractCategoryFromLastDirectory(lDirectory));
 					GetFileObjectsFromDirectory(lDirectory, lCategory, aList);
 				}
 
@@ -146,7 +144,7 @@ namespace Daldevel.QuickIT.Managers
 
 			if (!this.LoadRequest.DataLoaded)
 			{
-				LoadDataManager.RefreshLoadRequest(this.LoadRequest, true);
+				Core.LoadDataManager.RefreshLoadRequest(this.LoadRequest, true);
 			}
 
 			if (this.LoadRequest.DataIsUptoDate)
