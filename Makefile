@@ -14,11 +14,15 @@ export MONO_REGISTRY_PATH ?= $(HOME)/.mono/machine-registry
 
 all: build
 
-native: $(NATIVE)/libwin32.so $(NATIVE)/sample.cpl
+native: $(NATIVE)/libwin32.so $(NATIVE)/libshellopen.so $(NATIVE)/sample.cpl
 
 $(NATIVE)/libwin32.so: stubs/win32/win32.c
 	mkdir -p $(NATIVE)
 	gcc -shared -fPIC -O2 -Wall -o $@ $< -lX11 -lXRes -ldl
+
+$(NATIVE)/libshellopen.so: stubs/win32/shellopen.c
+	mkdir -p $(NATIVE)
+	gcc -shared -fPIC -O2 -Wall -o $@ $< -ldl
 
 $(NATIVE)/sample.cpl: stubs/win32/applet.c
 	mkdir -p $(NATIVE)
@@ -40,4 +44,5 @@ test: build
 run: build
 	bash stubs/registry/shellfolders.sh
 	python3 stubs/web/server.py --port $(WEB_PORT) & web=$$!; \
-	PATH=$(CURDIR)/stubs/bin:$$PATH mono $(EXE); status=$$?; kill $$web; exit $$status
+	PATH=$(CURDIR)/stubs/bin:$$PATH LD_PRELOAD=$(CURDIR)/$(NATIVE)/libshellopen.so mono $(EXE); \
+	status=$$?; kill $$web; exit $$status

@@ -41,14 +41,14 @@ namespace Daldevel.QuickIT.Forms
             this.lblKey.AutoSize = true;
             this.lblKey.Location = new Point(12, 15);
             this.lblKey.Name = "lblKey";
-            this.lblKey.Text = "Press a key (Delete: none):";
+            this.lblKey.Text = "Key (Delete: none):";
             // 
             // txtKey
             // 
-            this.txtKey.Location = new Point(160, 12);
+            this.txtKey.Location = new Point(150, 12);
             this.txtKey.Name = "txtKey";
             this.txtKey.ReadOnly = true;
-            this.txtKey.Size = new Size(120, 20);
+            this.txtKey.Size = new Size(130, 20);
             this.txtKey.TabIndex = 0;
             this.txtKey.KeyDown += new KeyEventHandler(this.txtKey_KeyDown);
             // 

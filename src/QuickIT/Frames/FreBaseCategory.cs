@@ -682,6 +682,11 @@ namespace Daldevel.QuickIT.Frames
                     ControlPaint.DrawFocusRectangle(e.Graphics, lTextBounds);
                 }
             }
+            else
+            {
+                // The other views, such as small icons, are drawn by the list itself.
+                e.DrawDefault = true;
+            }
         }
 
         protected void ListMouseDoubleClick(object sender, MouseEventArgs e)
