@@ -1063,6 +1063,10 @@ namespace Daldevel.QuickIT.Frames
 
                 string[] lCategories = GetAllCategories();
 
+                // The root is kept even when no link has a category, as after the last folder is
+                // deleted, since the tree's methods read Nodes[0].
+                FindOrCreateParentCategory(null, lTreeView);
+
                 foreach (string lCategory in lCategories)
                 {
                     FindOrCreateParentCategory(lCategory, lTreeView);
