@@ -1666,6 +1666,8 @@ namespace Daldevel.QuickIT.Forms
             this.TrayIcon.Icon = WinFormsUtils.GetApplicationIcon();
             this.TrayIcon.Text = "QuickIT .NET";
             menuStrip.Renderer = new NoBorderRenderer();
+            // The menu uses the window's small font, as the strip's width was laid out for it.
+            menuStrip.Font = Font;
             toolStrip.Renderer = new NoBorderRenderer();
             menuStrip.MouseDown += new MouseEventHandler(FormMove_MouseDown);
             statusStrip.MouseDown += new MouseEventHandler(FormMove_MouseDown);
