@@ -41,8 +41,9 @@ test: build
 	    DOTNET_CLI_HOME=$(HOME) NUGET_PACKAGES=$(HOME)/.nuget/packages \
 	    xvfb-run -a -s "-screen 0 1024x768x24" dotnet test tests/Tests.csproj --no-build
 
+# The program ends its own process when its window closes, so its exit status says nothing.
 run: build
 	bash stubs/registry/shellfolders.sh
 	python3 stubs/web/server.py --port $(WEB_PORT) & web=$$!; \
 	PATH=$(CURDIR)/stubs/bin:$$PATH LD_PRELOAD=$(CURDIR)/$(NATIVE)/libshellopen.so mono $(EXE); \
-	status=$$?; kill $$web; exit $$status
+	kill $$web

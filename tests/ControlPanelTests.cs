@@ -59,7 +59,7 @@ namespace Daldevel.QuickIT.Tests
                 ControlPanelItem[] lItems = lLibrary.Applets.Select(aApplet => new ControlPanelItem(aApplet)).ToArray();
 
                 Assert.Equal(new[] { "Keyboard", "Sounds" }, lItems.Select(aItem => aItem.Title));
-                Assert.Equal("Chooses the sounds of system events", lItems[1].Description);
+                Assert.Equal(new[] { "Changes the keyboard repeat rate", "Chooses the sounds of system events" }, lItems.Select(aItem => aItem.Description));
                 Assert.Equal("Applet opened: Sounds", CaptureStandardOutput(lItems[1].Open).Trim());
             }
             finally

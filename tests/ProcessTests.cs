@@ -37,16 +37,18 @@ namespace Daldevel.QuickIT.Tests
         }
 
         [Fact]
-        public void MoveSelection_WrapsAroundTheList()
+        public void AltTabMode_MovesTheSelectionWithWrapAroundAndEndsWhenAltIsUp()
         {
             var lMain = TestApp.Start();
             var lWindow = new Form { Text = "Second test window" };
             lWindow.Show();
             TestApp.Pump();
-            Core.ShowProcess();
+            Core.ShowAltTabProcess();
 
             FreProcess lPage = lMain.freProcess;
             ListView lList = TestApp.Field<ListView>(lPage, "lvList");
+            Assert.True(lPage.AltTabMode);
+            Assert.False(TestApp.Field<MenuStrip>(lMain, "menuStrip").Visible);
             Assert.True(lList.Items.Count >= 2);
 
             lList.SelectedItems.Clear();
@@ -57,6 +59,13 @@ namespace Daldevel.QuickIT.Tests
             Assert.True(lPage.MoveSelection(Keys.Left, false));
             Assert.Equal(lList.Items.Count - 1, lList.SelectedItems[0].Index);
 
+            // Alt is not held, so the next tick of the Alt-Tab timer ends the mode and hides.
+            System.Threading.Thread.Sleep(150);
+            TestApp.Pump();
+            Assert.False(lPage.AltTabMode);
+            Assert.False(lMain.Visible);
+
+            Core.RestoreApplication();
             lWindow.Close();
         }
     }
