@@ -7,8 +7,6 @@ namespace Daldevel.Private
     /// </summary>
     public class DisposableObject : IDisposable
     {
-        private bool fDisposed;
-
         public void Dispose()
         {
             this.Dispose(true);
@@ -20,17 +18,11 @@ namespace Daldevel.Private
         /// </summary>
         public virtual void Dispose(bool disposing)
         {
-            this.fDisposed = true;
         }
 
         protected bool IsNullPtr(IntPtr aPointer)
         {
             return aPointer == IntPtr.Zero;
-        }
-
-        public bool IsDisposed
-        {
-            get { return this.fDisposed; }
         }
     }
 }

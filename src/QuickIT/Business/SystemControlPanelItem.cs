@@ -18,11 +18,6 @@ namespace Daldevel.QuickIT.Business
             this.fCommand = aCommand;
         }
 
-        public string Command
-        {
-            get { return this.fCommand; }
-        }
-
         public Icon Icon
         {
             get { return this.fIcon; }
