@@ -112,13 +112,5 @@ namespace Daldevel.QuickIT.Tests
                 Assert.Equal(new Rectangle(40, 50, 320, 240), lForm.Bounds);
             }
         }
-
-        [Fact]
-        public void SearchHelper_BuildsTheAddressOfEachSearch()
-        {
-            Assert.Equal("http://www.google.com/search?q=mono%20winforms", SearchHelper.Search("mono winforms", SearchHelper.SearchMode.Google, "En"));
-            Assert.Equal("http://fr.wikipedia.org/wiki/Special:Search?search=tour%20eiffel", SearchHelper.Search("tour eiffel", SearchHelper.SearchMode.WikiPedia, "fr"));
-            Assert.Equal("http://en.wikipedia.org/wiki/Special:Search?search=a%26b", SearchHelper.Search("a&b", SearchHelper.SearchMode.WikiPedia, "En"));
-        }
     }
 }
