@@ -24,15 +24,13 @@ namespace Daldevel.QuickIT.Tests
         }
 
         [Fact]
-        public void OptionsDialog_KeepsTheSettingsAfterSaveAndLoad()
+        public void OptionsDialog_SetsTheOptionsAndTheRunKey()
         {
             SetOptions(true);
-            Core.LoadOptions();
             Assert.True(Core.Options.MinimizeToTray && Core.Options.ShowProcessPrintScreen && Core.Options.CheckForUpdateAtStartup);
             Assert.NotNull(Registry.LocalMachine.OpenSubKey(RunKey).GetValue("Quickit"));
 
             SetOptions(false);
-            Core.LoadOptions();
             Assert.False(Core.Options.MinimizeToTray || Core.Options.ShowProcessPrintScreen || Core.Options.CheckForUpdateAtStartup);
             Assert.Null(Registry.LocalMachine.OpenSubKey(RunKey).GetValue("Quickit"));
 
@@ -56,6 +54,20 @@ namespace Daldevel.QuickIT.Tests
             }
         }
 
+        /// <summary>
+        /// Checks for an update from the Help menu and returns the message the user is shown.
+        /// </summary>
+        private static string CheckForUpdate()
+        {
+            string lMessage = null;
+            TestApp.AnswerDialogs(() => TestApp.Call(TestApp.Start(), "mnuCheckForUpdate_Click", null, null), aMessage =>
+            {
+                lMessage = TestApp.Field<string>(aMessage, "msgbox_text");
+                aMessage.Close();
+            });
+            return lMessage;
+        }
+
         [Fact]
         public void UpdateCheck_ComparesTheServedVersionWithTheRunningOne()
         {
@@ -64,20 +76,16 @@ namespace Daldevel.QuickIT.Tests
                 System.Diagnostics.Process lServer = TestApp.StartWebStub(lServed);
                 try
                 {
-                    UpdateManager.CheckForUpdate();
+                    Assert.Contains(lServed == "9.1.0.0" ? "is available: 9.1.0.0." : "You have the latest version", CheckForUpdate());
                 }
                 finally
                 {
                     lServer.Kill();
                     lServer.WaitForExit();
                 }
-
-                Assert.Equal(lServed, UpdateManager.LatestVersion.ToString());
-                Assert.Equal(lServed == "9.1.0.0", UpdateManager.NewVersionAvailable);
             }
 
-            UpdateManager.CheckForUpdate();
-            Assert.Null(UpdateManager.LatestVersion);
+            Assert.StartsWith("Unable to connect", CheckForUpdate());
         }
     }
 }

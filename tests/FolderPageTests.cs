@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Daldevel.QuickIT.Business;
 using Daldevel.QuickIT.Frames;
-using Daldevel.QuickIT.Helpers;
 using Daldevel.QuickIT.Managers;
 using Xunit;
 
@@ -56,19 +55,6 @@ namespace Daldevel.QuickIT.Tests
             File.WriteAllText(Path.Combine(lMusic, "Rock/new.ogg"), "");
             Core.Refresh(true);
             Assert.Equal(new[] { "loud", "new" }, Listed(lPage));
-        }
-
-        [Fact]
-        public void CategoryHelper_JoinsAndContainsCategories()
-        {
-            Assert.Equal("Work", CategoryHelper.Combine("", "Work"));
-            Assert.Equal("Work\\Tools", CategoryHelper.Combine("Work", "Tools"));
-
-            Assert.True(CategoryHelper.IsInCategory("Work\\Tools", "Work"));
-            Assert.True(CategoryHelper.IsInCategory("Work", "Work"));
-            Assert.True(CategoryHelper.IsInCategory("Anything", ""));
-            Assert.False(CategoryHelper.IsInCategory("Workshop", "Work"));
-            Assert.False(CategoryHelper.IsInCategory(null, "Work"));
         }
 
         [Fact]

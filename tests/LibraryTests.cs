@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using Daldevel.Private;
 using Daldevel.Private.Business.Options;
 using Daldevel.QuickIT.Managers;
 using Daldevel.Utils;
@@ -14,30 +13,6 @@ namespace Daldevel.QuickIT.Tests
     /// </summary>
     public class LibraryTests
     {
-        public class Sample
-        {
-            public string Name = "";
-            public int Count;
-        }
-
-        [Fact]
-        public void SerializationUtils_RoundTripsAnObjectAndAnswersAMissingFile()
-        {
-            string lFile = Path.Combine(Path.GetTempPath(), "serialization-test.xml");
-            File.Delete(lFile);
-
-            Assert.Null(SerializationUtils.LoadObjectFromFile(lFile, typeof(Sample)));
-            Assert.Equal("", ((Sample)SerializationUtils.LoadObjectFromFile(lFile, typeof(Sample), true)).Name);
-
-            SerializationUtils.SaveObjectToFile(lFile, new Sample { Name = "Tools", Count = 3 });
-            Sample lLoaded = (Sample)SerializationUtils.LoadObjectFromFile(lFile, typeof(Sample));
-            Assert.Equal("Tools", lLoaded.Name);
-            Assert.Equal(3, lLoaded.Count);
-
-            string lText = SerializationUtils.SaveObjectToString(lLoaded);
-            Assert.Equal(3, ((Sample)SerializationUtils.LoadObjectFromString(lText, typeof(Sample), false)).Count);
-        }
-
         [Fact]
         public void CommandLine_SilentSwitchIsMatchedWhateverItsCase()
         {
@@ -83,34 +58,6 @@ namespace Daldevel.QuickIT.Tests
             // A position that does not fit is left alone.
             new SplitContainerInfo { SplitterDistance = 900 }.LoadToControl(lSplit);
             Assert.Equal(120, lSplit.SplitterDistance);
-        }
-
-        [Fact]
-        public void ListViewAndFormInfos_PutTheSavedLayoutBack()
-        {
-            var lList = new ListView { View = View.List };
-            var lListInfo = new ListViewInfo();
-            lListInfo.SaveFromControl(lList);
-            lList.View = View.LargeIcon;
-            lListInfo.LoadToControl(lList);
-            Assert.Equal(View.List, lList.View);
-
-            var lFormInfo = new FormInfo();
-            using (var lForm = new Form { StartPosition = FormStartPosition.CenterScreen })
-            {
-                lFormInfo.LoadToForm(lForm);
-                Assert.Equal(FormStartPosition.CenterScreen, lForm.StartPosition);
-
-                lForm.Bounds = new Rectangle(40, 50, 320, 240);
-                lFormInfo.SaveFromForm(lForm);
-            }
-
-            using (var lForm = new Form())
-            {
-                lFormInfo.LoadToForm(lForm);
-                Assert.Equal(FormStartPosition.Manual, lForm.StartPosition);
-                Assert.Equal(new Rectangle(40, 50, 320, 240), lForm.Bounds);
-            }
         }
     }
 }

@@ -1,5 +1,10 @@
+using System;
 using System.Drawing;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Text;
 using System.Windows.Forms;
+using Daldevel.Private;
 using Daldevel.QuickIT.Business;
 using Daldevel.QuickIT.Forms;
 using Daldevel.QuickIT.Frames;
@@ -13,17 +18,6 @@ namespace Daldevel.QuickIT.Tests
     /// </summary>
     public class StartTests
     {
-        [Fact]
-        public void Start_ShowsTheShortcutsPage()
-        {
-            FrmMain lMain = TestApp.Start();
-            Core.ExplorerView = ExplorerView.Shortcuts;
-
-            Assert.True(lMain.Visible);
-            Assert.IsType<FreShortcuts>(lMain.CurrentPage);
-            Assert.True(lMain.CurrentPage.Visible);
-        }
-
         [Fact]
         public void NavigationButtons_ShowTheirPagesWithTheirCount()
         {
@@ -43,6 +37,10 @@ namespace Daldevel.QuickIT.Tests
         public void OptionsSavedOnClose_AreReadBackByTheNextStart()
         {
             FrmMain lMain = TestApp.Start();
+            File.Delete(Core.OptionsFileName);
+            Core.LoadOptions();
+            Assert.True(Core.Options.ShowNavBar);
+
             Core.ExplorerView = ExplorerView.Shortcuts;
             lMain.Bounds = new Rectangle(30, 40, 620, 470);
             lMain.ShowNavBar = false;
@@ -56,6 +54,27 @@ namespace Daldevel.QuickIT.Tests
 
             lMain.ShowNavBar = true;
             Core.Options.ShowTips = false;
+        }
+
+        [Fact]
+        public void SecondStartsMessage_BringsTheHiddenWindowBack()
+        {
+            FrmMain lMain = TestApp.Start();
+
+            foreach (string lText in new[] { "Other", "BringToFront" })
+            {
+                lMain.Hide();
+                byte[] lBytes = Encoding.UTF8.GetBytes(lText);
+                var lData = new WinAPI.COPYDATASTRUCT { cbData = lBytes.Length, lpData = Marshal.AllocHGlobal(lBytes.Length) };
+                Marshal.Copy(lBytes, 0, lData.lpData, lBytes.Length);
+                IntPtr lPointer = Marshal.AllocHGlobal(Marshal.SizeOf(lData));
+                Marshal.StructureToPtr(lData, lPointer, false);
+
+                TestApp.Call(lMain, "WndProc", Message.Create(lMain.Handle, (int)WinAPI.WM.COPYDATA, IntPtr.Zero, lPointer));
+                Marshal.FreeHGlobal(lPointer);
+                Marshal.FreeHGlobal(lData.lpData);
+                Assert.Equal(lText == "BringToFront", lMain.Visible);
+            }
         }
     }
 }

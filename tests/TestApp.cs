@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using Daldevel.QuickIT.Forms;
@@ -77,11 +78,13 @@ namespace Daldevel.QuickIT.Tests
 
         /// <summary>
         /// Runs aAction, which opens modal dialogs; each dialog that opens goes to the next
-        /// answer, which fills it and closes it. Returns the titles of the dialogs seen.
+        /// answer, which fills it and closes it. Returns the titles of the dialogs seen. An answer
+        /// that throws closes its dialog and every later one, and its exception reaches the caller.
         /// </summary>
         public static string[] AnswerDialogs(Action aAction, params Action<Form>[] aAnswers)
         {
             var lSeen = new System.Collections.Generic.List<string>();
+            Exception lFailure = null;
             var lTimer = new System.Windows.Forms.Timer();
             lTimer.Interval = 50;
             lTimer.Tick += delegate
@@ -94,14 +97,34 @@ namespace Daldevel.QuickIT.Tests
                         lDialog = lForm;
                 }
 
-                if (lDialog == null || !lDialog.Modal || lSeen.Count >= aAnswers.Length)
+                if (lDialog == null || !lDialog.Modal)
+                    return;
+
+                if (lFailure != null)
+                {
+                    lDialog.Close();
+                    return;
+                }
+
+                if (lSeen.Count >= aAnswers.Length)
                     return;
 
                 // The answer runs from the message queue, not inside this tick, so a dialog it
                 // opens in turn is answered too.
                 lSeen.Add(lDialog.GetType().Name + ": " + lDialog.Text);
                 Action<Form> lAnswer = aAnswers[lSeen.Count - 1];
-                lDialog.BeginInvoke((MethodInvoker)delegate { lAnswer(lDialog); });
+                lDialog.BeginInvoke((MethodInvoker)delegate
+                {
+                    try
+                    {
+                        lAnswer(lDialog);
+                    }
+                    catch (Exception lException)
+                    {
+                        lFailure = lException;
+                        lDialog.Close();
+                    }
+                });
             };
             lTimer.Start();
 
@@ -114,6 +137,9 @@ namespace Daldevel.QuickIT.Tests
                 lTimer.Stop();
                 lTimer.Dispose();
             }
+
+            if (lFailure != null)
+                ExceptionDispatchInfo.Capture(lFailure).Throw();
 
             return lSeen.ToArray();
         }

@@ -44,32 +44,21 @@ namespace Daldevel.Private
 
         public enum WindowShowStyle : uint
         {
-            Hide = 0,
-            ShowNormal = 1,
-            ShowMinimized = 2,
             ShowMaximized = 3,
-            ShowNormalNoActivate = 4,
             Show = 5,
             Minimize = 6,
-            ShowMinNoActivate = 7,
-            ShowNoActivate = 8,
-            Restore = 9,
-            ShowDefault = 10
+            Restore = 9
         }
 
         [Flags]
         public enum SendMessageTimeoutFlags : uint
         {
-            SMTO_NORMAL = 0x0000,
-            SMTO_BLOCK = 0x0001,
-            SMTO_ABORTIFHUNG = 0x0002,
-            SMTO_NOTIMEOUTIFNOTHUNG = 0x0008
+            SMTO_NORMAL = 0x0000
         }
 
         public enum PrintWindowFlags : uint
         {
-            PW_ALL = 0x00000000,
-            PW_CLIENTONLY = 0x00000001
+            PW_ALL = 0x00000000
         }
 
         #endregion

@@ -1,18 +1,15 @@
 /* A stand-in for the Windows host, used when the program runs under Mono on Linux:
-   the user32, kernel32 and gdi32 entry points the program calls (Mono's dllmap sends
-   them here). Windows are the X windows of $DISPLAY, processes come from /proc. */
-#define _POSIX_C_SOURCE 200809L /* readlink */
+   the user32 and kernel32 entry points the program calls (Mono's dllmap sends
+   them here). Windows are the X windows of $DISPLAY. */
 #include <X11/Xatom.h>
 #include <X11/Xlib.h>
 #include <X11/Xutil.h>
 #include <X11/extensions/XRes.h>
-#include <dirent.h>
 #include <dlfcn.h>
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
-#include <unistd.h>
 
 enum { GW_OWNER = 4, GWL_EXSTYLE = -20, WS_EX_TOOLWINDOW = 0x80, WM_CLOSE = 0x0010 };
 
@@ -216,8 +213,6 @@ void *CopyIcon(void *hIcon) { return NULL; }
 intptr_t GetClassLongPtrW(void *hWnd, int nIndex) { return 0; }
 int GetParent(int hWnd) { return 0; }
 void *GetWindowDC(void *hWnd) { return NULL; }
-void *GetDC(void *hWnd) { return NULL; }
-int ReleaseDC(void *hWnd, void *hdc) { return 1; }
 void *LoadImage(void *hinst, void *name, uint32_t type, int cx, int cy, uint32_t fuLoad) { return NULL; }
 int LoadString(void *hInst, uint32_t id, char *buf, int max) { return 0; }
 int LockWindowUpdate(void *hWnd) { return 1; }
@@ -363,133 +358,8 @@ int SetForegroundWindow(uintptr_t hWnd)
 int ShowWindow(uintptr_t hWnd, uint32_t cmd) { return show(hWnd, (int)cmd); }
 int ShowWindowAsync(uintptr_t hWnd, int cmd) { return show(hWnd, cmd); }
 
-int GetWindowRect(uintptr_t hWnd, int rect[4])
-{
-    XWindowAttributes a;
-
-    if (!attrs(toplevel(hWnd), &a))
-        return 0;
-    rect[0] = a.x;
-    rect[1] = a.y;
-    rect[2] = a.x + a.width;
-    rect[3] = a.y + a.height;
-    return 1;
-}
-
 /* ---- kernel32 ---- */
 
 void *LoadLibrary(const char *path) { return dlopen(path, RTLD_NOW); }
 void *GetProcAddress(void *h, const char *name) { return dlsym(h, name); }
 int FreeLibrary(void *h) { return h && dlclose(h) == 0; }
-
-typedef struct {
-    uint32_t dwSize, cntUsage, th32ProcessID;
-    void *th32DefaultHeapID;
-    uint32_t th32ModuleID, cntThreads, th32ParentProcessID;
-    int32_t pcPriClassBase;
-    uint32_t dwFlags;
-    char szExeFile[256];
-} PROCESSENTRY32;
-
-typedef struct { uint32_t pid, ppid, threads; char exe[256]; } Process;
-typedef struct { Process *procs; int count, cursor; } Snapshot;
-
-#define MAX_SNAPSHOTS 64
-static Snapshot *snapshots[MAX_SNAPSHOTS]; /* handle h is snapshots[h - 1] */
-
-static Snapshot *snapshot(int h)
-{
-    return h > 0 && h <= MAX_SNAPSHOTS ? snapshots[h - 1] : NULL;
-}
-
-/* Fills p from /proc/PID/stat (parent, threads, command name) and /proc/PID/exe. */
-static int read_process(uint32_t pid, Process *p)
-{
-    char path[64], buf[1024], *lp, *rp;
-    FILE *f;
-    ssize_t len;
-    int ok;
-
-    snprintf(path, sizeof path, "/proc/%u/stat", pid);
-    if (!(f = fopen(path, "r")))
-        return 0;
-    ok = fgets(buf, sizeof buf, f) && (lp = strchr(buf, '(')) && (rp = strrchr(buf, ')')) &&
-         sscanf(rp, ") %*c %u %*s %*s %*s %*s %*s %*s %*s %*s %*s %*s %*s %*s %*s %*s %*s %u",
-                &p->ppid, &p->threads) == 2;
-    fclose(f);
-    if (!ok)
-        return 0;
-    p->pid = pid;
-    snprintf(p->exe, sizeof p->exe, "%.*s", (int)(rp - lp - 1), lp + 1);
-    snprintf(path, sizeof path, "/proc/%u/exe", pid);
-    if ((len = readlink(path, buf, sizeof buf - 1)) > 0) {
-        buf[len] = 0;
-        lp = strrchr(buf, '/');
-        snprintf(p->exe, sizeof p->exe, "%.255s", lp ? lp + 1 : buf);
-    }
-    return 1;
-}
-
-int CreateToolhelp32Snapshot(uint32_t flags, uint32_t pid)
-{
-    int h = 0, cap = 0;
-    Snapshot *s;
-    DIR *d;
-    struct dirent *e;
-
-    while (h < MAX_SNAPSHOTS && snapshots[h])
-        h++;
-    if (h == MAX_SNAPSHOTS || !(s = calloc(1, sizeof *s)))
-        return -1;
-    if ((d = opendir("/proc"))) {
-        while ((e = readdir(d))) {
-            char *end;
-            unsigned long id = strtoul(e->d_name, &end, 10);
-            if (!id || *end)
-                continue;
-            if (s->count == cap) {
-                Process *more = realloc(s->procs, (cap += 64) * sizeof *more);
-                if (!more)
-                    break;
-                s->procs = more;
-            }
-            s->count += read_process((uint32_t)id, &s->procs[s->count]);
-        }
-        closedir(d);
-    }
-    snapshots[h] = s;
-    return h + 1;
-}
-
-/* The cursor starts at entry 0; each call advances it, then reports that entry. */
-int Process32Next(int h, PROCESSENTRY32 *e)
-{
-    Snapshot *s = snapshot(h);
-    Process *p;
-
-    if (!s || !e || s->cursor + 1 >= s->count)
-        return 0;
-    p = &s->procs[++s->cursor];
-    e->th32ProcessID = p->pid;
-    e->th32ParentProcessID = p->ppid;
-    e->cntThreads = p->threads;
-    snprintf(e->szExeFile, sizeof e->szExeFile, "%s", p->exe);
-    return 1;
-}
-
-int CloseHandle(int h)
-{
-    Snapshot *s = snapshot(h);
-
-    if (s) {
-        free(s->procs);
-        free(s);
-        snapshots[h - 1] = NULL;
-    }
-    return 1;
-}
-
-/* ---- gdi32 ---- */
-
-void *CreateCompatibleBitmap(void *hdc, int w, int h) { return NULL; }
-void *SelectObject(void *hdc, void *obj) { return NULL; }

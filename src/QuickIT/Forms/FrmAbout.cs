@@ -13,6 +13,8 @@ namespace Daldevel.QuickIT.Forms
         private Label lblVersion;
         private Button butOk;
 
+        #region Windows Form Designer generated code
+
         private void InitializeComponent()
         {
             this.lblTitle = new Label();
@@ -57,6 +59,8 @@ namespace Daldevel.QuickIT.Forms
             this.StartPosition = FormStartPosition.CenterParent;
             this.ResumeLayout(false);
         }
+
+        #endregion
 
         protected override void DoInitializeComponent()
         {

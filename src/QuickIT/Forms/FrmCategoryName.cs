@@ -18,6 +18,8 @@ namespace Daldevel.QuickIT.Forms
         private Button butCancel;
         private string fParentCategory = "";
 
+        #region Windows Form Designer generated code
+
         private void InitializeComponent()
         {
             this.lblName = new Label();
@@ -76,6 +78,8 @@ namespace Daldevel.QuickIT.Forms
             this.ResumeLayout(false);
             this.PerformLayout();
         }
+
+        #endregion
 
         protected override void DoInitializeComponent()
         {

@@ -18,11 +18,12 @@ namespace Daldevel.QuickIT.Forms
         private CheckBox chkControl;
         private CheckBox chkAlt;
         private CheckBox chkShift;
-        private CheckBox chkWindow;
         private Button butOk;
         private Button butCancel;
         private HotKey fHotKey;
         private Keys fKey = Keys.None;
+
+        #region Windows Form Designer generated code
 
         private void InitializeComponent()
         {
@@ -31,7 +32,6 @@ namespace Daldevel.QuickIT.Forms
             this.chkControl = new CheckBox();
             this.chkAlt = new CheckBox();
             this.chkShift = new CheckBox();
-            this.chkWindow = new CheckBox();
             this.butOk = new Button();
             this.butCancel = new Button();
             this.SuspendLayout();
@@ -76,14 +76,6 @@ namespace Daldevel.QuickIT.Forms
             this.chkShift.TabIndex = 3;
             this.chkShift.Text = "Shift";
             // 
-            // chkWindow
-            // 
-            this.chkWindow.Location = new Point(216, 42);
-            this.chkWindow.Name = "chkWindow";
-            this.chkWindow.Size = new Size(64, 20);
-            this.chkWindow.TabIndex = 4;
-            this.chkWindow.Text = "Win";
-            // 
             // butOk
             // 
             this.butOk.Location = new Point(124, 74);
@@ -107,7 +99,7 @@ namespace Daldevel.QuickIT.Forms
             this.AcceptButton = this.butOk;
             this.CancelButton = this.butCancel;
             this.ClientSize = new Size(292, 109);
-            this.Controls.AddRange(new Control[] { this.lblKey, this.txtKey, this.chkControl, this.chkAlt, this.chkShift, this.chkWindow, this.butOk, this.butCancel });
+            this.Controls.AddRange(new Control[] { this.lblKey, this.txtKey, this.chkControl, this.chkAlt, this.chkShift, this.butOk, this.butCancel });
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
@@ -118,6 +110,8 @@ namespace Daldevel.QuickIT.Forms
             this.PerformLayout();
         }
 
+        #endregion
+
         protected override void DoInitializeComponent()
         {
             base.DoInitializeComponent();
@@ -126,7 +120,7 @@ namespace Daldevel.QuickIT.Forms
 
         /// <summary>
         /// The key pressed with its modifiers replaces the shown one; Delete or Backspace alone
-        /// clears it. A modifier key alone only ticks its box.
+        /// clears it. A modifier key alone changes nothing.
         /// </summary>
         private void txtKey_KeyDown(object sender, KeyEventArgs e)
         {
@@ -156,7 +150,6 @@ namespace Daldevel.QuickIT.Forms
                 lHotKey.ShortcutControl = this.chkControl.Checked;
                 lHotKey.ShortcutAlt = this.chkAlt.Checked;
                 lHotKey.ShortcutShift = this.chkShift.Checked;
-                lHotKey.ShortcutWindow = this.chkWindow.Checked;
 
                 if (!ToolStripManager.IsValidShortcut(lHotKey.ToKeys()))
                 {
@@ -169,7 +162,6 @@ namespace Daldevel.QuickIT.Forms
             this.fHotKey.ShortcutControl = lHotKey.ShortcutControl;
             this.fHotKey.ShortcutAlt = lHotKey.ShortcutAlt;
             this.fHotKey.ShortcutShift = lHotKey.ShortcutShift;
-            this.fHotKey.ShortcutWindow = lHotKey.ShortcutWindow;
             this.DialogResult = DialogResult.OK;
         }
 
@@ -187,7 +179,6 @@ namespace Daldevel.QuickIT.Forms
                 this.chkControl.Checked = value.ShortcutControl;
                 this.chkAlt.Checked = value.ShortcutAlt;
                 this.chkShift.Checked = value.ShortcutShift;
-                this.chkWindow.Checked = value.ShortcutWindow;
             }
         }
     }

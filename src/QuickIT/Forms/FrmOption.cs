@@ -20,6 +20,8 @@ namespace Daldevel.QuickIT.Forms
         private Button butOk;
         private Button butCancel;
 
+        #region Windows Form Designer generated code
+
         private void InitializeComponent()
         {
             this.chkRunAtStartup = new CheckBox();
@@ -74,6 +76,8 @@ namespace Daldevel.QuickIT.Forms
             this.StartPosition = FormStartPosition.CenterParent;
             this.ResumeLayout(false);
         }
+
+        #endregion
 
         private void AddCheckBox(CheckBox aCheckBox, string aName, string aText, int aIndex)
         {

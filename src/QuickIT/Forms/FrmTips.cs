@@ -34,6 +34,8 @@ namespace Daldevel.QuickIT.Forms
         private Button butNext;
         private Button butClose;
 
+        #region Windows Form Designer generated code
+
         private void InitializeComponent()
         {
             this.lblTitle = new Label();
@@ -110,6 +112,8 @@ namespace Daldevel.QuickIT.Forms
             this.Load += new EventHandler(this.FrmTips_Load);
             this.ResumeLayout(false);
         }
+
+        #endregion
 
         protected override void DoInitializeComponent()
         {

@@ -14,6 +14,8 @@ namespace Daldevel.QuickIT.Frames
     {
         private EnhancedListView lvList;
 
+        #region Component Designer generated code
+
         private void InitializeComponent()
         {
             this.lvList = new EnhancedListView();
@@ -34,6 +36,8 @@ namespace Daldevel.QuickIT.Frames
             this.Size = new Size(480, 386);
             this.ResumeLayout(false);
         }
+
+        #endregion
 
         protected override void DoInitializeComponent()
         {

@@ -14,6 +14,8 @@ namespace Daldevel.QuickIT.Frames
         private ColumnHeader colKeys;
         private ColumnHeader colHelp;
 
+        #region Component Designer generated code
+
         private void InitializeComponent()
         {
             this.lvHotKeys = new ListView();
@@ -46,6 +48,8 @@ namespace Daldevel.QuickIT.Frames
             this.Name = "FreHelp";
             this.ResumeLayout(false);
         }
+
+        #endregion
 
         protected override void DoInitializeComponent()
         {

@@ -12,6 +12,8 @@ namespace Daldevel.QuickIT.Frames
         private ColumnHeader colName;
         private ColumnHeader colValue;
 
+        #region Component Designer generated code
+
         private void InitializeComponent()
         {
             this.lvInfo = new ListView();
@@ -45,6 +47,8 @@ namespace Daldevel.QuickIT.Frames
             this.Size = new System.Drawing.Size(317, 75);
             this.ResumeLayout(false);
         }
+
+        #endregion
 
         protected override void DoInitializeComponent()
         {

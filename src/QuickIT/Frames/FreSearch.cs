@@ -13,6 +13,8 @@ namespace Daldevel.QuickIT.Frames
         private TextBox txtSearch;
         private CheckBox chkSubFolders;
 
+        #region Component Designer generated code
+
         private void InitializeComponent()
         {
             this.txtSearch = new TextBox();
@@ -46,6 +48,8 @@ namespace Daldevel.QuickIT.Frames
             this.Size = new System.Drawing.Size(240, 24);
             this.ResumeLayout(false);
         }
+
+        #endregion
 
         protected override void DoInitializeComponent()
         {

@@ -66,14 +66,6 @@ namespace Daldevel.QuickIT.Managers
             get { return typeof(UpdateManager).Assembly.GetName().Version; }
         }
 
-        /// <summary>
-        /// The version the last check found; null when it failed or has not run.
-        /// </summary>
-        public static Version LatestVersion
-        {
-            get { return fLatestVersion; }
-        }
-
         public static bool NewVersionAvailable
         {
             get { return fLatestVersion != null && fLatestVersion > CurrentVersion; }
