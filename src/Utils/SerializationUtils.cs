@@ -77,7 +77,7 @@ namespace Daldevel.Utils
 			// partly written.
 			using (FileStream aFileStream = new FileStream(aFileName, FileMode.Create, FileAccess.Write))
 			{
-				aXmlSerializer.Serialize(aFileStream, aValue);
+				aXmlSerializer.Serialize(aFileStream, aValue, aNs);
 			}
 		}
 
@@ -93,7 +93,7 @@ namespace Daldevel.Utils
 
             using (MemoryStream aStream = new MemoryStream())
             {                    
-                aXmlSerializer.Serialize(aStream, aValue);
+                aXmlSerializer.Serialize(aStream, aValue, aNs);
 
                 // The bytes are turned back into text as UTF-8; a leading byte-order mark written
                 // by the serializer would stay in the string.
