@@ -60,7 +60,9 @@ namespace Daldevel.QuickIT.Tests
 
                 Assert.Equal(new[] { "Keyboard", "Sounds" }, lItems.Select(aItem => aItem.Title));
                 Assert.Equal(new[] { "Changes the keyboard repeat rate", "Chooses the sounds of system events" }, lItems.Select(aItem => aItem.Description));
-                Assert.Equal("Applet opened: Sounds", CaptureStandardOutput(lItems[1].Open).Trim());
+                // The applet gets back the data it gave with the extended inquiry.
+                Assert.Equal("Applet opened: Sounds (data 2)", CaptureStandardOutput(lItems[1].Open).Trim());
+                Assert.Equal("Applet stopped: Keyboard (data 1)\nApplet stopped: Sounds (data 2)", CaptureStandardOutput(lLibrary.Dispose).Trim());
             }
             finally
             {

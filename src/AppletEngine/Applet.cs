@@ -140,11 +140,11 @@ namespace AppletEngine
                     _appletLibrary.CPlApplet(AppletMessages.NewInquire, new IntPtr(_appletIndex), _dynInfoPtr);
                     _dynInfoU = (NEWCPLINFOU)Marshal.PtrToStructure(_dynInfoPtr, typeof(NEWCPLINFOU));
 
-                    if (_dynInfoA.hIcon.ToInt32() > 0)
-                        _smallImage = Icon.FromHandle(_dynInfoA.hIcon);
+                    if (_dynInfoU.hIcon.ToInt32() > 0)
+                        _smallImage = Icon.FromHandle(_dynInfoU.hIcon);
 
-                    if (_dynInfoA.hIcon.ToInt32() > 0)
-                        _largeImage = Icon.FromHandle(_dynInfoA.hIcon);
+                    if (_dynInfoU.hIcon.ToInt32() > 0)
+                        _largeImage = Icon.FromHandle(_dynInfoU.hIcon);
                     _name = _dynInfoU.NameCharArray;
                     _description = _dynInfoU.InfoCharArray.ToString();
 
@@ -289,7 +289,7 @@ namespace AppletEngine
         {
             // The applet-defined data sent with the open request depends on whether the applet
             // uses dynamic resources.
-            IntPtr data = IsUsingDynamicResources ? _info.AppletDefinedData : _dynInfoA.AppletDefinedData;
+            IntPtr data = IsUsingDynamicResources ? _dynInfoA.AppletDefinedData : _info.AppletDefinedData;
             int ret = _appletLibrary.CPlApplet(AppletMessages.DoubleClick, new IntPtr(_appletIndex), data); //See MSDN for the semantic of lParam2.
             // A non-zero result is only traced; the failure is not passed to the caller.
             if (ret != 0)
@@ -303,7 +303,7 @@ namespace AppletEngine
 
         public void Close()
         {
-            IntPtr data = IsUsingDynamicResources ? _info.AppletDefinedData : _dynInfoA.AppletDefinedData;
+            IntPtr data = IsUsingDynamicResources ? _dynInfoA.AppletDefinedData : _info.AppletDefinedData;
             _appletLibrary.CPlApplet(AppletMessages.Stop, new IntPtr(_appletIndex), data); //See MSDN for the semantic of lParam2.
 
 

@@ -15,7 +15,6 @@ namespace AppletEngine
     public class AppletLibrary : DisposableObject
     {
         private delegate int CallApplet1(IntPtr _hWndCpl, AppletMessages message, IntPtr lParam1, IntPtr lParam2);
-        private delegate int CallApplet2(IntPtr _hWndCpl, AppletMessages message);
 
         IntPtr _library;
         IntPtr _appletProc;
@@ -90,13 +89,15 @@ namespace AppletEngine
 
         public unsafe int CPlApplet(AppletMessages message)
         {
-            CallApplet2 func = (CallApplet2)Marshal.GetDelegateForFunctionPointer(_appletProc, typeof(CallApplet2));
-            return func.Invoke(IntPtr.Zero, message);
+            // The entry point always takes four arguments; the unused ones are passed as zero.
+            return this.CPlApplet(message, IntPtr.Zero, IntPtr.Zero);
         }
 
         public unsafe void Initialize()
         { 
-            this.CPlApplet(AppletMessages.Initialize, IntPtr.Zero, IntPtr.Zero);
+            // A module that answers zero failed to initialize and is not driven any further.
+            if (this.CPlApplet(AppletMessages.Initialize, IntPtr.Zero, IntPtr.Zero) == 0)
+                throw new Exception("Failed to initialize the library '" + _path + "'");
 
             // One Applet is built per index the module reports, from 0 to count - 1; a count of
             // zero or less leaves the list empty.

@@ -31,27 +31,29 @@ int CPlApplet(void *hwndCpl, unsigned int msg, intptr_t lParam1, intptr_t lParam
         return 1;
     case CPL_GETCOUNT:
         return (int)APPLET_COUNT;
-    case CPL_INQUIRE:
+    case CPL_INQUIRE: /* dynamic resources: names and data come with CPL_NEWINQUIRE */
         if (known && lParam2)
-            *(CPLINFO *)lParam2 = (CPLINFO){ 0, 0, 0, lParam1 };
+            *(CPLINFO *)lParam2 = (CPLINFO){ 0, 0, 0, 0 };
         return 0;
     case CPL_NEWINQUIRE:
         if (known && lParam2) {
             NEWCPLINFO *info = (NEWCPLINFO *)lParam2;
             memset(info, 0, sizeof *info);
             info->dwSize = sizeof *info;
-            info->lData = lParam1;
+            info->lData = lParam1 + 1;
             snprintf(info->szName, sizeof info->szName, "%s", applets[lParam1].name);
             snprintf(info->szInfo, sizeof info->szInfo, "%s", applets[lParam1].info);
         }
         return 0;
     case CPL_DBLCLK:
+    case CPL_STOP: /* lParam2 is the lData given with CPL_NEWINQUIRE */
         if (known) {
-            printf("Applet opened: %s\n", applets[lParam1].name);
+            printf("Applet %s: %s (data %ld)\n", msg == CPL_DBLCLK ? "opened" : "stopped",
+                   applets[lParam1].name, (long)lParam2);
             fflush(stdout);
         }
         return 0;
-    default: /* CPL_SELECT, CPL_STOP, CPL_EXIT and anything else */
+    default: /* CPL_SELECT, CPL_EXIT and anything else */
         return 0;
     }
 }
