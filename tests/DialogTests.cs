@@ -28,11 +28,11 @@ namespace Daldevel.QuickIT.Tests
         {
             SetOptions(true);
             Assert.True(Core.Options.MinimizeToTray && Core.Options.ShowProcessPrintScreen && Core.Options.CheckForUpdateAtStartup);
-            Assert.NotNull(Registry.LocalMachine.OpenSubKey(RunKey).GetValue("Quickit"));
+            Assert.NotNull(Registry.CurrentUser.OpenSubKey(RunKey).GetValue("Quickit"));
 
             SetOptions(false);
             Assert.False(Core.Options.MinimizeToTray || Core.Options.ShowProcessPrintScreen || Core.Options.CheckForUpdateAtStartup);
-            Assert.Null(Registry.LocalMachine.OpenSubKey(RunKey).GetValue("Quickit"));
+            Assert.Null(Registry.CurrentUser.OpenSubKey(RunKey).GetValue("Quickit"));
 
             Core.Options.MinimizeToTray = true;
             Core.Options.ShowProcessPrintScreen = true;

@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Daldevel.QuickIT.Business;
@@ -37,6 +38,20 @@ namespace Daldevel.QuickIT.Tests
         }
 
         [Fact]
+        public void PreviewBackground_ChosenInTheColorDialog_IsShownBehindThePreview()
+        {
+            var lMain = TestApp.Start();
+            Core.ShowProcess();
+            FreProcess lPage = lMain.freProcess;
+            TestApp.Field<ColorDialog>(lPage, "colorDialog").Color = Color.Lime;
+
+            TestApp.AnswerDialogs(() => TestApp.Call(lPage, "mnuChangeBackground_Click", null, null), aDialog => aDialog.DialogResult = DialogResult.OK);
+
+            Assert.Equal(Color.Lime.ToArgb(), Core.Options.ProcessPreviewBackColor.ToArgb());
+            Assert.Equal(Color.Lime.ToArgb(), TestApp.Field<Panel>(lPage, "panel1").BackColor.ToArgb());
+        }
+
+        [Fact]
         public void AltTabMode_MovesTheSelectionWithWrapAroundAndEndsWhenAltIsUp()
         {
             var lMain = TestApp.Start();
@@ -58,6 +73,15 @@ namespace Daldevel.QuickIT.Tests
 
             Assert.True(lPage.MoveSelection(Keys.Left, false));
             Assert.Equal(lList.Items.Count - 1, lList.SelectedItems[0].Index);
+
+            // The Details view has no nearest-item search: Up and Down step through the list.
+            View lView = lList.View;
+            lList.View = View.Details;
+            Assert.True(lPage.MoveSelection(Keys.Up, false));
+            Assert.Equal(lList.Items.Count - 2, lList.SelectedItems[0].Index);
+            Assert.True(lPage.MoveSelection(Keys.Down, false));
+            Assert.Equal(lList.Items.Count - 1, lList.SelectedItems[0].Index);
+            lList.View = lView;
 
             // Alt is not held, so the next tick of the Alt-Tab timer ends the mode and hides.
             System.Threading.Thread.Sleep(150);

@@ -33,4 +33,4 @@ shell_folders "$user" \
     "Administrative Tools" "$HOME/Start Menu/Programs/Administrative Tools"
 
 # The Run key keeps the values already in it.
-mkdir -p "$machine/run"
+mkdir -p "$user/run"

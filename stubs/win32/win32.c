@@ -217,6 +217,7 @@ void *LoadImage(void *hinst, void *name, uint32_t type, int cx, int cy, uint32_t
 int LoadString(void *hInst, uint32_t id, char *buf, int max) { return 0; }
 int LockWindowUpdate(void *hWnd) { return 1; }
 int PrintWindow(void *hWnd, void *hdc, uint32_t flags) { return 0; }
+int ReleaseDC(void *hWnd, void *hdc) { return 1; }
 int RegisterHotKey(void *hWnd, int id, int mods, int vk) { return 1; }
 int UnregisterHotKey(void *hWnd, int id) { return 1; }
 void *SendMessage(void *hWnd, int msg, void *wParam, void *lParam) { return NULL; }

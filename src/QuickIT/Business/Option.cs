@@ -15,7 +15,8 @@ namespace Daldevel.QuickIT.Business
 	public class Option
 	{
         /// <summary>
-        /// Relative to HKEY_LOCAL_MACHINE; entries here are launched for every user at logon.
+        /// Relative to HKEY_CURRENT_USER, which the user may write without admin rights; entries
+        /// here are launched when this user logs on.
         /// </summary>
         private const string REG_WINDOW_RUN = "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run";
         /// <summary>
@@ -102,31 +103,30 @@ namespace Daldevel.QuickIT.Business
         /// </summary>
         private bool IsRunAtStartup()
         {
-            RegistryKey Registry = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(REG_WINDOW_RUN);
+            RegistryKey Registry = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(REG_WINDOW_RUN);
             object keyVal = Registry.GetValue(REG_QUICKIT_NAME);
+            Registry.Close();
             // Only the presence of the value counts; its command line is not compared with the
             // current executable path.
             return keyVal != null;
         }
 
-        /// <summary>
-        /// Writing under HKEY_LOCAL_MACHINE needs write access to the key; without it OpenSubKey
-        /// with writable=true throws or returns null.
-        /// </summary>
         private void SetRunAtStartup(bool aValue)
         {
             if (aValue)
             {
-                RegistryKey Registry = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(REG_WINDOW_RUN, true);
+                RegistryKey Registry = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(REG_WINDOW_RUN, true);
                 // Stores "<exe path> /Silent" so the startup launch can be told apart from a
                 // manual one. A path containing spaces is written without quotes.
                 Registry.SetValue(REG_QUICKIT_NAME, string.Format("{0} {1}", Application.ExecutablePath, "/Silent"), RegistryValueKind.String);
+                Registry.Close();
             }
             else
             {
-                RegistryKey Registry = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(REG_WINDOW_RUN, true);
+                RegistryKey Registry = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(REG_WINDOW_RUN, true);
                 // throwOnMissingValue false makes disabling an already-absent entry a no-op.
                 Registry.DeleteValue(REG_QUICKIT_NAME, false);
+                Registry.Close();
             }
         }
 

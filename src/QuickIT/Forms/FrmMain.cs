@@ -1326,7 +1326,7 @@ namespace Daldevel.QuickIT.Forms
             this.Shown += new EventHandler(this.FrmMain_Shown);
             this.FormClosing += new FormClosingEventHandler(this.FrmMain_FormClosing);
             this.KeyDown += new KeyEventHandler(this.FrmMain_KeyDown);
-            this.Leave += new EventHandler(this.FrmMain_Leave);
+            this.Deactivate += new EventHandler(this.FrmMain_Leave);
             this.Load += new EventHandler(this.FrmMain_Load);
             this.menuStrip.ResumeLayout(false);
             this.menuStrip.PerformLayout();

@@ -367,10 +367,17 @@ namespace Daldevel.QuickIT.Frames
         protected override void DoExecute()
         {
             // Nothing is started when no item is selected; otherwise the shell opens the link's
-            // file name.
+            // file name, and a file that cannot be opened is reported.
             if (this.Current != null)
             {
-                System.Diagnostics.Process.Start(this.Current.FileName);
+                try
+                {
+                    System.Diagnostics.Process.Start(this.Current.FileName);
+                }
+                catch (Win32Exception lException)
+                {
+                    MessageBox.Show(string.Format("{0} could not be opened: {1}", this.Current.FileName, lException.Message), "QuickIT .NET", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                }
             }
         }
 
@@ -793,9 +800,9 @@ namespace Daldevel.QuickIT.Frames
 
                     foreach (FileLink lFileLink in lFileLinkList)
                     {
-                        // Replace changes every occurrence of the old path, not only the leading
-                        // one; for example old "A" with new "B" turns "A\AA" into "B\BA".
-                        lFileLink.Category = lFileLink.Category.Replace(lOldName, lNewName);
+                        // Only the leading old path changes; for example old "A" with new "B"
+                        // turns "A\AA" into "B\AA".
+                        lFileLink.Category = lNewName + lFileLink.Category.Substring(lOldName.Length);
                     }
 
                     // Reloading rebuilds the tree so the node with the new name exists before it

@@ -500,8 +500,9 @@ namespace Daldevel.QuickIT.Frames
 
         /// <summary>
         /// Left and Shift+Tab step backward, Right and Tab step forward, and both wrap at the ends.
-        /// Up and Down use the list's spatial nearest-item search, which may find nothing and then
-        /// return false. With no selection, the first item is selected and counts as a move.
+        /// Up and Down use the list's spatial nearest-item search, or the item before or after in the
+        /// Details and List views, and may find nothing and then return false. With no selection,
+        /// the first item is selected and counts as a move.
         /// </summary>
         public bool MoveSelection(Keys aKeys, bool aShift)
         {
@@ -543,6 +544,16 @@ namespace Daldevel.QuickIT.Frames
                 }
 
                 newItem = tmpList.Items[tmpIndex];
+            }
+            else if ((aKeys == Keys.Up || aKeys == Keys.Down) && (tmpList.View == View.Details || tmpList.View == View.List))
+            {
+                // These views have no nearest-item search; their items stand one under the other.
+                int tmpIndex = selectedItem.Index + (aKeys == Keys.Up ? -1 : 1);
+
+                if (tmpIndex >= 0 && tmpIndex < tmpList.Items.Count)
+                {
+                    newItem = tmpList.Items[tmpIndex];
+                }
             }
             else if (aKeys == Keys.Up)
             {
@@ -663,8 +674,9 @@ namespace Daldevel.QuickIT.Frames
 
                 Process p = CurrentRunningProcess.Process;
 
-                // The shell process is refused by name, compared case-insensitively. Any failure
-                // while killing is swallowed, and the list is refreshed either way.
+                // The shell process is refused by name, compared case-insensitively. A process that
+                // cannot be killed is reported, other failures are swallowed, and the list is
+                // refreshed either way.
                 if (string.Compare(p.ProcessName, "Explorer", StringComparison.InvariantCultureIgnoreCase) == 0)
                 {
                     MessageBox.Show("Explorer could not be killed!", "QuickIT .NET", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -675,6 +687,10 @@ namespace Daldevel.QuickIT.Frames
                 {
                     p.Kill();
                 }
+            }
+            catch (Win32Exception ex)
+            {
+                MessageBox.Show(string.Format("{0} could not be killed: {1}", CurrentRunningProcess.ProcessName, ex.Message), "QuickIT .NET", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             catch
             {
@@ -718,7 +734,7 @@ namespace Daldevel.QuickIT.Frames
             {
                 VisualStyleElement tmpElement = VisualStyleElement.TextBox.TextEdit.Normal;
                 VisualStyleRenderer tmpRenderer = new VisualStyleRenderer(tmpElement);
-                tmpRenderer.DrawBackground(e.Graphics, ClientRectangle);
+                tmpRenderer.DrawBackground(e.Graphics, panel1.ClientRectangle);
             }
         }
 

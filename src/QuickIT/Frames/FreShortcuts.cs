@@ -84,8 +84,15 @@ namespace Daldevel.QuickIT.Frames
         return;
       }
       // The stored path is handed to the shell, so documents open in their associated program and
-      // executables run directly.
-      System.Diagnostics.Process.Start(aShortcutFile.FileName);
+      // executables run directly. A target that is gone or a cancelled start is reported.
+      try
+      {
+        System.Diagnostics.Process.Start(aShortcutFile.FileName);
+      }
+      catch (Win32Exception ex)
+      {
+        MessageBox.Show(string.Format("{0} could not be opened: {1}", aShortcutFile.FileName, ex.Message), "QuickIT .NET", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+      }
     }
     public override void SaveOptions()
     {
@@ -226,6 +233,8 @@ namespace Daldevel.QuickIT.Frames
         FolderManager.FileLinkList.Remove(tmpShortcut);
       }
       LoadDataInControls();
+      // The hot keys of the deleted shortcuts go with them.
+      LoadHotKeys();
     }
     private void mnuDeleteFolder_Click(object sender, EventArgs e)
     {
@@ -234,6 +243,7 @@ namespace Daldevel.QuickIT.Frames
         return;
       }
       DeleteCategory();
+      LoadHotKeys();
     }
     private void mnuLarge_Click(object sender, EventArgs e)
     {
@@ -271,6 +281,7 @@ namespace Daldevel.QuickIT.Frames
         }
         LoadDataInControls();
       }
+      dlgOpen.Dispose();
     }
     private void mnuNewFolder_Click(object sender, EventArgs e)
     {

@@ -90,6 +90,7 @@ namespace Daldevel.QuickIT.Frames
 				};
 
 				browser.Start();
+				browser.Dispose();
 
 				// Form must be assigned before a web search runs; the browser is started first, so
 				// the host closes only after a successful launch.

@@ -37,6 +37,9 @@ namespace Daldevel.QuickIT.Helpers
         [DllImport("gdi32.dll", EntryPoint = "SelectObject")]
         static extern IntPtr SelectObject(IntPtr hdc, IntPtr hgdiobj);
 
+        [DllImport("gdi32.dll", EntryPoint = "DeleteObject")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
 
         /// <summary>
         /// Brings a window to the front, even from another thread, by sharing input state with the
@@ -87,26 +90,29 @@ namespace Daldevel.QuickIT.Helpers
         public static string GetAllUsersAdministrativeTools()
         {
             
-            RegistryKey newHKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Shell Folders", false);
-
-            return newHKey.GetValue(@"Common Administrative Tools", "").ToString();
+            using (RegistryKey newHKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Shell Folders", false))
+            {
+                return newHKey.GetValue(@"Common Administrative Tools", "").ToString();
+            }
         
         }
         public static string GetAllUsersDesktop()
         {
 
-            RegistryKey newHKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Shell Folders", false);
-
-            return newHKey.GetValue(@"Common Desktop", "").ToString();
+            using (RegistryKey newHKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Shell Folders", false))
+            {
+                return newHKey.GetValue(@"Common Desktop", "").ToString();
+            }
 
         }
 
         public static string GetAllUsersPrograms()
         {
 
-            RegistryKey newHKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Shell Folders", false);
-
-            return newHKey.GetValue(@"Common Programs", "").ToString();
+            using (RegistryKey newHKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Shell Folders", false))
+            {
+                return newHKey.GetValue(@"Common Programs", "").ToString();
+            }
 
         }
 
@@ -114,18 +120,20 @@ namespace Daldevel.QuickIT.Helpers
         {
             
             // This key is opened with write access although only a value is read from it.
-            RegistryKey newHKey = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Shell Folders", true);
-
-            return newHKey.GetValue("Administrative Tools", "").ToString();
+            using (RegistryKey newHKey = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Shell Folders", true))
+            {
+                return newHKey.GetValue("Administrative Tools", "").ToString();
+            }
         
         }
 
         public static string GetCurrentUserPrograms()
         {
             
-            RegistryKey newHKey = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Shell Folders", true);
-
-            return newHKey.GetValue("Programs", "").ToString();
+            using (RegistryKey newHKey = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Shell Folders", true))
+            {
+                return newHKey.GetValue("Programs", "").ToString();
+            }
 
         }
 
@@ -221,14 +229,17 @@ namespace Daldevel.QuickIT.Helpers
 
                 IntPtr hdcScreen = GetDC(IntPtr.Zero);
                 IntPtr hBitmap = CreateCompatibleBitmap(hdcScreen, rect.Width, rect.Height);
+                ReleaseDC(IntPtr.Zero, hdcScreen);
+                // The image is a copy, so the bitmap handle is deleted once it is made.
                 Image img = Image.FromHbitmap(hBitmap);
+                DeleteObject(hBitmap);
                 gfxWin = System.Drawing.Graphics.FromImage(img);
                 hdcBitmap = gfxWin.GetHdc();
 
                 IntPtr wparam = hdcBitmap;
-                // The flags ask the window to draw its client area and its child windows.
+                // The flags ask the window to draw its client area and its child windows, into the
+                // image's own device context, which ReleaseHdc copies back to the image.
                 IntPtr lparam = new IntPtr(PRF_CLIENT | PRF_CHILDREN | 0x00000002);
-                SelectObject(hdcBitmap, hBitmap);
                 SendMessage(hWnd, WM_PRINT, wparam, lparam);
 
                 return img as Bitmap;
@@ -262,6 +273,7 @@ namespace Daldevel.QuickIT.Helpers
             IntPtr hdcScreen = GetDC(IntPtr.Zero);
             IntPtr hBitmap = CreateCompatibleBitmap(hdcScreen, rect.Width, rect.Height);
             Image img = Image.FromHbitmap(hBitmap);
+            DeleteObject(hBitmap);
             Graphics gfxWin = Graphics.FromImage(img);
             IntPtr wparam = gfxWin.GetHdc();
             gfxWin.ReleaseHdc(wparam);
@@ -278,7 +290,8 @@ namespace Daldevel.QuickIT.Helpers
         {
             Bitmap bmp;
             //Get a Graphics-object for the window (use windows-DC)
-            using (Graphics g = Graphics.FromHdc(WinAPI.GetWindowDC(hWnd)))
+            IntPtr hdcWindow = WinAPI.GetWindowDC(hWnd);
+            using (Graphics g = Graphics.FromHdc(hdcWindow))
             {
                 //Get the size of the part to print
 
@@ -300,8 +313,10 @@ namespace Daldevel.QuickIT.Helpers
                 finally
                 {
                     gfxBmp.ReleaseHdc(hdcBitmap);
+                    gfxBmp.Dispose();
                 }
             }
+            ReleaseDC(hWnd, hdcWindow);
 
 
             return bmp;

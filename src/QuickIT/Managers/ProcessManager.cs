@@ -115,11 +115,13 @@ namespace Daldevel.QuickIT.Managers
                 // swallowed and the window is still listed.
                 try
                 {
-                    Process proc = Process.GetProcessById((Int32)threadProcessId);
-                    p.ProcessName = proc.ProcessName;
-                    p.ProcessHandle = threadProcessId;
-                    if (p.Icon == null)
-                        p.Icon = IconHelper.GetIcon(proc.MainModule.FileName, false, false);
+                    using (Process proc = Process.GetProcessById((Int32)threadProcessId))
+                    {
+                        p.ProcessName = proc.ProcessName;
+                        p.ProcessHandle = threadProcessId;
+                        if (p.Icon == null)
+                            p.Icon = IconHelper.GetIcon(proc.MainModule.FileName, false, false);
+                    }
                      
                 }
                 catch
@@ -139,9 +141,8 @@ namespace Daldevel.QuickIT.Managers
             UIntPtr lResult;
             // A null message with a 500 ms timeout tests whether the window's thread is still
             // pumping messages.
-            SendMessageTimeout(aHandle, (uint)WinAPI.WindowMessage.Null, 0, 0, WinAPI.SendMessageTimeoutFlags.SMTO_NORMAL, 500, out lResult);
-            // A non-zero result value is treated as not responding.
-            if (lResult != UIntPtr.Zero)
+            // A zero return means the call failed or timed out: the window is not responding.
+            if (SendMessageTimeout(aHandle, (uint)WinAPI.WindowMessage.Null, 0, 0, WinAPI.SendMessageTimeoutFlags.SMTO_NORMAL, 500, out lResult) == IntPtr.Zero)
                 return false;
             else
                 return true;
