@@ -374,9 +374,9 @@ namespace Daldevel.QuickIT.Frames
                 {
                     System.Diagnostics.Process.Start(this.Current.FileName);
                 }
-                catch (Win32Exception lException)
+                catch (Win32Exception ex)
                 {
-                    MessageBox.Show(string.Format("{0} could not be opened: {1}", this.Current.FileName, lException.Message), "QuickIT .NET", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show(string.Format("{0} could not be opened: {1}", this.Current.FileName, ex.Message), "QuickIT .NET", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             }
         }
