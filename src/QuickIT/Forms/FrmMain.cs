@@ -1326,7 +1326,7 @@ namespace Daldevel.QuickIT.Forms
             this.Shown += new EventHandler(this.FrmMain_Shown);
             this.FormClosing += new FormClosingEventHandler(this.FrmMain_FormClosing);
             this.KeyDown += new KeyEventHandler(this.FrmMain_KeyDown);
-            this.Deactivate += new EventHandler(this.FrmMain_Leave);
+            this.Deactivate += new EventHandler(this.FrmMain_Deactivate);
             this.Load += new EventHandler(this.FrmMain_Load);
             this.menuStrip.ResumeLayout(false);
             this.menuStrip.PerformLayout();
@@ -2087,7 +2087,7 @@ namespace Daldevel.QuickIT.Forms
         /// In Alt-Tab mode, losing focus hides the window without the argument used by other hide
         /// calls.
         /// </summary>
-        private void FrmMain_Leave(object sender, EventArgs e)
+        private void FrmMain_Deactivate(object sender, EventArgs e)
         {
             if (freProcess.AltTabMode)
             {
