@@ -27,7 +27,7 @@ namespace Daldevel.QuickIT.Tests
             FreProcess lPage = lMain.freProcess;
             ListView lList = TestApp.Field<ListView>(lPage, "lvList");
             ListViewItem lItem = lList.Items.Cast<ListViewItem>().Single(aItem => aItem.Text == "Process test window");
-            Assert.Equal(System.Diagnostics.Process.GetCurrentProcess().Id, (int)((RunningProcess)lItem.Tag).ProcessHandle);
+            Assert.Equal(System.Diagnostics.Process.GetCurrentProcess().Id, (int)((RunningProcess)lItem.Tag).ProcessId);
 
             lPage.CurrentRunningProcess = (RunningProcess)lItem.Tag;
             TestApp.Call(lPage, "mnuCloseWindow_Click", null, null);

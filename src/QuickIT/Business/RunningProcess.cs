@@ -14,7 +14,7 @@ namespace Daldevel.QuickIT.Business
         private Icon fIcon;
         private bool fIsResponding;
         private string fProcessName;
-        private uint fProcessHandle;
+        private uint fProcessId;
         private Image fImage;
 
         public IntPtr Handle
@@ -50,10 +50,10 @@ namespace Daldevel.QuickIT.Business
         /// <summary>
         /// The id of the window's process.
         /// </summary>
-        public uint ProcessHandle
+        public uint ProcessId
         {
-            get { return this.fProcessHandle; }
-            set { this.fProcessHandle = value; }
+            get { return this.fProcessId; }
+            set { this.fProcessId = value; }
         }
 
         /// <summary>
@@ -65,7 +65,7 @@ namespace Daldevel.QuickIT.Business
             {
                 try
                 {
-                    return Process.GetProcessById((int)this.fProcessHandle);
+                    return Process.GetProcessById((int)this.fProcessId);
                 }
                 catch (ArgumentException)
                 {

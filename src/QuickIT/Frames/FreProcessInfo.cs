@@ -27,7 +27,7 @@ namespace Daldevel.QuickIT.Frames
                 {
                     this.AddInfo("Title", value.Text);
                     this.AddInfo("Process", value.ProcessName);
-                    this.AddInfo("Process id", value.ProcessHandle);
+                    this.AddInfo("Process id", value.ProcessId);
                     this.AddInfo("Responding", value.IsResponding ? "Yes" : "No");
 
                     Process lProcess = value.Process;

@@ -52,7 +52,7 @@ namespace Daldevel.QuickIT.Managers
             /// Walks a process snapshot for the given process id and returns its executable name,
             /// or null when none matches.
             /// </summary>
-            public static String FindProcessExe(int aHandle)
+            public static String FindProcessExe(int aProcessId)
             {
                 int handle = ParentProc.CreateToolhelp32Snapshot(
                 2,// TH32CS_SNAPPROCESS
@@ -63,14 +63,13 @@ namespace Daldevel.QuickIT.Managers
                     // 296 is the native size of this structure with the 256-character name field
                     // in the 32-bit layout.
                     info.dwSize = 296;
-                    int ID = aHandle;
                     // Only Process32Next is called, so the first process of the snapshot is never
                     // compared.
                     while (ParentProc.Process32Next(handle, ref info) != 0)
                     {
-                        if (ID == info.th32ProcessID)
+                        if (aProcessId == info.th32ProcessID)
                         {
-                            return info.szExeFile.ToString();
+                            return info.szExeFile;
                         }
                     }
                 }
@@ -118,7 +117,7 @@ namespace Daldevel.QuickIT.Managers
                     using (Process proc = Process.GetProcessById((Int32)threadProcessId))
                     {
                         p.ProcessName = proc.ProcessName;
-                        p.ProcessHandle = threadProcessId;
+                        p.ProcessId = threadProcessId;
                         if (p.Icon == null)
                             p.Icon = IconHelper.GetIcon(proc.MainModule.FileName, false, false);
                     }
