@@ -120,7 +120,7 @@ namespace AppletEngine
                 // the extended answer.
                 if(_name == null)
                     _name = _dynInfoA.NameCharArray;
-                _description = _dynInfoA.InfoCharArray.ToString();
+                _description = _dynInfoA.InfoCharArray;
 
 
             }
@@ -146,7 +146,7 @@ namespace AppletEngine
                     if (_dynInfoU.hIcon.ToInt32() > 0)
                         _largeImage = Icon.FromHandle(_dynInfoU.hIcon);
                     _name = _dynInfoU.NameCharArray;
-                    _description = _dynInfoU.InfoCharArray.ToString();
+                    _description = _dynInfoU.InfoCharArray;
 
 
                 }

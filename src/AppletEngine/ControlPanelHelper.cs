@@ -25,7 +25,7 @@ namespace AppletEngine
                                  this.IconResourceId.ToString(), 
                                  this.NameResourceId.ToString(), 
                                  this.InformationResourceId.ToString(),
-                                 ((IntPtr)this.AppletDefinedData).ToInt64().ToString("X"));
+                                 this.AppletDefinedData.ToInt64().ToString("X"));
         }
     }
 

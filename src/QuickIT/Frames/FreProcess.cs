@@ -475,10 +475,9 @@ namespace Daldevel.QuickIT.Frames
         private void lvList_KeyDown(object sender, KeyEventArgs e)
         {
 
-            ListView tmpList = lvList;
             // Alt-based navigation is handled only during an Alt-Tab session, with a non-empty
             // list that has focus.
-            if (!tmCheckAltTab.Enabled || lvList.Items.Count == 0 || !tmpList.Focused)
+            if (!tmCheckAltTab.Enabled || lvList.Items.Count == 0 || !lvList.Focused)
             {
                 return;
             }
@@ -507,61 +506,59 @@ namespace Daldevel.QuickIT.Frames
         public bool MoveSelection(Keys aKeys, bool aShift)
         {
 
-            ListView tmpList = lvList;
-
-            if (tmpList.Items.Count == 0)
+            if (lvList.Items.Count == 0)
             {
                 return false;
             }
 
-            if (tmpList.SelectedItems.Count == 0)
+            if (lvList.SelectedItems.Count == 0)
             {
-                tmpList.Items[0].Selected = true;
+                lvList.Items[0].Selected = true;
                 return true;
             }
 
-            ListViewItem selectedItem = tmpList.SelectedItems[0];
+            ListViewItem selectedItem = lvList.SelectedItems[0];
             ListViewItem newItem = null;
 
-            if (aKeys == Keys.Left || (aKeys == Keys.Tab && aShift != false))
+            if (aKeys == Keys.Left || (aKeys == Keys.Tab && aShift))
             {
                 int tmpIndex = selectedItem.Index - 1;
 
                 if (tmpIndex < 0)
                 {
-                    tmpIndex = tmpList.Items.Count - 1;
+                    tmpIndex = lvList.Items.Count - 1;
                 }
 
-                newItem = tmpList.Items[tmpIndex];
+                newItem = lvList.Items[tmpIndex];
             }
             else if (aKeys == Keys.Right || (aKeys == Keys.Tab && !aShift))
             {
                 int tmpIndex = selectedItem.Index + 1;
 
-                if (tmpIndex >= tmpList.Items.Count)
+                if (tmpIndex >= lvList.Items.Count)
                 {
                     tmpIndex = 0;
                 }
 
-                newItem = tmpList.Items[tmpIndex];
+                newItem = lvList.Items[tmpIndex];
             }
-            else if ((aKeys == Keys.Up || aKeys == Keys.Down) && (tmpList.View == View.Details || tmpList.View == View.List))
+            else if ((aKeys == Keys.Up || aKeys == Keys.Down) && (lvList.View == View.Details || lvList.View == View.List))
             {
                 // These views have no nearest-item search; their items stand one under the other.
                 int tmpIndex = selectedItem.Index + (aKeys == Keys.Up ? -1 : 1);
 
-                if (tmpIndex >= 0 && tmpIndex < tmpList.Items.Count)
+                if (tmpIndex >= 0 && tmpIndex < lvList.Items.Count)
                 {
-                    newItem = tmpList.Items[tmpIndex];
+                    newItem = lvList.Items[tmpIndex];
                 }
             }
             else if (aKeys == Keys.Up)
             {
-                newItem = tmpList.FindNearestItem(SearchDirectionHint.Up, selectedItem.GetBounds(ItemBoundsPortion.Entire).X, selectedItem.GetBounds(ItemBoundsPortion.Entire).Y);
+                newItem = lvList.FindNearestItem(SearchDirectionHint.Up, selectedItem.GetBounds(ItemBoundsPortion.Entire).X, selectedItem.GetBounds(ItemBoundsPortion.Entire).Y);
             }
             else if (aKeys == Keys.Down)
             {
-                newItem = tmpList.FindNearestItem(SearchDirectionHint.Down, selectedItem.GetBounds(ItemBoundsPortion.Entire).X, selectedItem.GetBounds(ItemBoundsPortion.Entire).Y);
+                newItem = lvList.FindNearestItem(SearchDirectionHint.Down, selectedItem.GetBounds(ItemBoundsPortion.Entire).X, selectedItem.GetBounds(ItemBoundsPortion.Entire).Y);
             }
 
             if (newItem != null)
@@ -966,16 +963,15 @@ namespace Daldevel.QuickIT.Frames
         /// </summary>
         public void StartAltTabKeyPressed()
         {
-            ListView tmpList = lvList;
-            if (tmCheckAltTab.Enabled && tmpList.Items.Count > 0)
+            if (tmCheckAltTab.Enabled && lvList.Items.Count > 0)
             {
-                if (tmpList.SelectedItems.Count == 0)
+                if (lvList.SelectedItems.Count == 0)
                 {
-                    tmpList.Items[0].Selected = true;
+                    lvList.Items[0].Selected = true;
                     return;
                 }
-                ListViewItem selectedItem = tmpList.SelectedItems[0];
-                ListViewItem newItem = tmpList.Items[(selectedItem.Index + 1) % tmpList.Items.Count];
+                ListViewItem selectedItem = lvList.SelectedItems[0];
+                ListViewItem newItem = lvList.Items[(selectedItem.Index + 1) % lvList.Items.Count];
 
                 newItem.Selected = true;
                 selectedItem.Selected = false;

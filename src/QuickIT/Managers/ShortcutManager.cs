@@ -13,8 +13,7 @@ namespace Daldevel.QuickIT.Managers
         {
 
             // The cast throws when the base does not produce a ShortcutFile.
-            ShortcutFile result =  (ShortcutFile)base.CreateFileLinks(aFile, aCategory);
-            return result;
+            return (ShortcutFile)base.CreateFileLinks(aFile, aCategory);
 
 
         }
