@@ -14,7 +14,7 @@ namespace AppletEngine
     /// </summary>
     public class AppletLibrary : DisposableObject
     {
-        private delegate int CallApplet1(IntPtr _hWndCpl, AppletMessages message, IntPtr lParam1, IntPtr lParam2);
+        private delegate int CallApplet(IntPtr _hWndCpl, AppletMessages message, IntPtr lParam1, IntPtr lParam2);
 
         IntPtr _library;
         IntPtr _appletProc;
@@ -83,7 +83,7 @@ namespace AppletEngine
         {
             // The delegate is rebuilt on each call from the stored pointer, so the pointer must be
             // valid; after dispose it is zero.
-            CallApplet1 func = (CallApplet1)Marshal.GetDelegateForFunctionPointer(_appletProc, typeof(CallApplet1));
+            CallApplet func = (CallApplet)Marshal.GetDelegateForFunctionPointer(_appletProc, typeof(CallApplet));
             return func.Invoke(IntPtr.Zero, message, lParam1, lParam2);
         }
 

@@ -103,9 +103,9 @@ namespace Daldevel.QuickIT.Business
         /// </summary>
         private bool IsRunAtStartup()
         {
-            RegistryKey Registry = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(REG_WINDOW_RUN);
-            object keyVal = Registry.GetValue(REG_QUICKIT_NAME);
-            Registry.Close();
+            RegistryKey lRunKey = Registry.CurrentUser.OpenSubKey(REG_WINDOW_RUN);
+            object keyVal = lRunKey.GetValue(REG_QUICKIT_NAME);
+            lRunKey.Close();
             // Only the presence of the value counts; its command line is not compared with the
             // current executable path.
             return keyVal != null;
@@ -115,18 +115,18 @@ namespace Daldevel.QuickIT.Business
         {
             if (aValue)
             {
-                RegistryKey Registry = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(REG_WINDOW_RUN, true);
+                RegistryKey lRunKey = Registry.CurrentUser.OpenSubKey(REG_WINDOW_RUN, true);
                 // Stores "<exe path> /Silent" so the startup launch can be told apart from a
                 // manual one. A path containing spaces is written without quotes.
-                Registry.SetValue(REG_QUICKIT_NAME, string.Format("{0} {1}", Application.ExecutablePath, "/Silent"), RegistryValueKind.String);
-                Registry.Close();
+                lRunKey.SetValue(REG_QUICKIT_NAME, string.Format("{0} {1}", Application.ExecutablePath, "/Silent"), RegistryValueKind.String);
+                lRunKey.Close();
             }
             else
             {
-                RegistryKey Registry = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(REG_WINDOW_RUN, true);
+                RegistryKey lRunKey = Registry.CurrentUser.OpenSubKey(REG_WINDOW_RUN, true);
                 // throwOnMissingValue false makes disabling an already-absent entry a no-op.
-                Registry.DeleteValue(REG_QUICKIT_NAME, false);
-                Registry.Close();
+                lRunKey.DeleteValue(REG_QUICKIT_NAME, false);
+                lRunKey.Close();
             }
         }
 

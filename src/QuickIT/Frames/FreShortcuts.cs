@@ -36,11 +36,11 @@ namespace Daldevel.QuickIT.Frames
     /// </summary>
     protected override void CreateListViewItem(FileLink aFileLink, ListView aListView)
     {
-      ShortcutFile tmpCat = (ShortcutFile)aFileLink;
-      ListViewItem tmpItem = lvList.Items.Add(tmpCat.Title);
-      tmpItem.ImageIndex = Core.ImageManager.GetImageIndex(tmpCat.FileName);
-      tmpItem.SubItems.Add(tmpCat.FileName);
-      tmpItem.Tag = tmpCat;
+      ShortcutFile tmpShortcut = (ShortcutFile)aFileLink;
+      ListViewItem tmpItem = lvList.Items.Add(tmpShortcut.Title);
+      tmpItem.ImageIndex = Core.ImageManager.GetImageIndex(tmpShortcut.FileName);
+      tmpItem.SubItems.Add(tmpShortcut.FileName);
+      tmpItem.Tag = tmpShortcut;
     }
     protected override void DoExecute()
     {
@@ -258,26 +258,21 @@ namespace Daldevel.QuickIT.Frames
       // With DereferenceLinks off, a chosen .lnk file is stored as the link itself rather than its
       // target.
       dlgOpen.DereferenceLinks = false;
-      string tmp = "";
-      if (tmp == "")
-      {
-        tmp = Directory.GetCurrentDirectory();
-      }
-      dlgOpen.InitialDirectory = tmp;
+      dlgOpen.InitialDirectory = Directory.GetCurrentDirectory();
       dlgOpen.Multiselect = true;
       dlgOpen.ShowReadOnly = false;
       dlgOpen.Title = "Add to shortcut files";
       if (dlgOpen.ShowDialog() == DialogResult.OK)
       {
-        foreach (string fName in dlgOpen.FileNames)
+        foreach (string tmpFileName in dlgOpen.FileNames)
         {
           // The link is created for the folder selected in the tree; the menu item is enabled only
           // when a folder node is selected. A multi-file pick adds one link per file.
-          FileLink f = FolderManager.CreateEmptyFileLink(GetSelectedCategoryFullName());
-          FolderManager.FileLinkList.Add(f);
-          f.FileName = fName;
+          FileLink tmpFileLink = FolderManager.CreateEmptyFileLink(GetSelectedCategoryFullName());
+          FolderManager.FileLinkList.Add(tmpFileLink);
+          tmpFileLink.FileName = tmpFileName;
           // The title is the bare name without extension, so "C:\Tools\calc.exe" shows as "calc".
-          f.Title = Path.GetFileNameWithoutExtension(Path.GetFileName(fName));
+          tmpFileLink.Title = Path.GetFileNameWithoutExtension(Path.GetFileName(tmpFileName));
         }
         LoadDataInControls();
       }
@@ -305,8 +300,8 @@ namespace Daldevel.QuickIT.Frames
       // otherwise the default background stays.
       if (Application.RenderWithVisualStyles)
       {
-        System.Windows.Forms.VisualStyles.VisualStyleRenderer rndSector = new System.Windows.Forms.VisualStyles.VisualStyleRenderer(System.Windows.Forms.VisualStyles.VisualStyleElement.TextBox.TextEdit.Normal);
-        rndSector.DrawBackground(e.Graphics, (sender as SplitterPanel).ClientRectangle, e.ClipRectangle);
+        System.Windows.Forms.VisualStyles.VisualStyleRenderer tmpRenderer = new System.Windows.Forms.VisualStyles.VisualStyleRenderer(System.Windows.Forms.VisualStyles.VisualStyleElement.TextBox.TextEdit.Normal);
+        tmpRenderer.DrawBackground(e.Graphics, (sender as SplitterPanel).ClientRectangle, e.ClipRectangle);
       }
     }
     private void tvFolders_MouseDown(object sender, MouseEventArgs e)

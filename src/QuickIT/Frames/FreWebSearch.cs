@@ -119,18 +119,18 @@ namespace Daldevel.QuickIT.Frames
 
 			Mode = SearchMode.Translate;
 
-			string language1 = mnuItem.Tag.ToString().Substring(0, 2);
+			string sourceLanguage = mnuItem.Tag.ToString().Substring(0, 2);
 			// Tags must have the form "xx-yy": the source is the first two characters and the
 			// target the two after the dash, so "en-fr" gives "en" and "fr". A shorter tag throws
 			// here.
-			string language2 = mnuItem.Tag.ToString().Substring(3, 2);
+			string destinationLanguage = mnuItem.Tag.ToString().Substring(3, 2);
 
 			// The Mode setter refreshes only when the mode itself changes, so a new language pair
 			// under an unchanged mode refreshes and raises ModeChanged here.
-			if (!(fTranslationSourceLanguage == language1 && fTranslationDestinationLanguage == language2))
+			if (!(fTranslationSourceLanguage == sourceLanguage && fTranslationDestinationLanguage == destinationLanguage))
 			{
-				fTranslationSourceLanguage = language1;
-				fTranslationDestinationLanguage = language2;
+				fTranslationSourceLanguage = sourceLanguage;
+				fTranslationDestinationLanguage = destinationLanguage;
 
 				SetControlStates();
 				OnModeChanged();

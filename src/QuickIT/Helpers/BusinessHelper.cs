@@ -194,27 +194,27 @@ namespace Daldevel.QuickIT.Helpers
             if (WinAPI.IsWindowVisible(hWnd) == 0)
                 return false;
 
-            bool returnv=  (WinAPI.IsWindowVisible(hWnd) != 0) && WinAPI.GetWindow(hWnd, WinAPI.GW_OWNER) == 0 &&
+            bool isTaskbarWindow = (WinAPI.IsWindowVisible(hWnd) != 0) && WinAPI.GetWindow(hWnd, WinAPI.GW_OWNER) == 0 &&
                 ((owner == 0) || (owner == WinAPI.GetDesktopWindow()));
 
             // Tool windows are always excluded, even when the app-window style is also set.
             if ((gwlExStyle & WinAPI.WS_EX_TOOLWINDOW) == WinAPI.WS_EX_TOOLWINDOW)
                 return false;
             if ((gwlExStyle & WinAPI.WS_EX_APPWINDOW) == WinAPI.WS_EX_APPWINDOW)
-                returnv = true;
+                isTaskbarWindow = true;
 
             // This bit is tested last and so overrides the app-window result.
             if ((gwlExStyle & 0x10000000) == 0x10000000)
-                returnv = false;
+                isTaskbarWindow = false;
 
-            return returnv;
+            return isTaskbarWindow;
         }
 
         /// <summary>
         /// Captures a window by sending WM_PRINT into a bitmap sized to the window rectangle;
         /// returns null when any step throws.
         /// </summary>
-        public static Bitmap PrintWindow2(IntPtr hWnd)
+        public static Bitmap PrintWindowByMessage(IntPtr hWnd)
         {
 
             WinAPI.RECT rect;
@@ -261,7 +261,7 @@ namespace Daldevel.QuickIT.Helpers
 
         }
 
-        public static Bitmap PrintWindow3(IntPtr hWnd, WinAPI.PrintWindowFlags flags)
+        public static Bitmap CreateWindowSizedBitmap(IntPtr hWnd, WinAPI.PrintWindowFlags flags)
         {
 
             WinAPI.RECT rect;
