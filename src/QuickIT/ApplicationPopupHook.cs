@@ -33,9 +33,9 @@ namespace Daldevel.QuickIT
         {
             if (wParam == WinAPI.WM_KEYDOWN || wParam == WinAPI.WM_KEYUP || wParam == WinAPI.WM_SYSKEYUP || wParam == WinAPI.WM_SYSKEYDOWN)
             {
-                // Virtual key 91 is the left Windows key; the match needs exactly Control as the
+                // Only the left Windows key counts; the match needs exactly Control as the
                 // modifier, so Control with Shift does not trigger.
-                if (lParam.vkCode == 91 && Control.ModifierKeys == Keys.Control)
+                if (lParam.vkCode == (int)Keys.LWin && Control.ModifierKeys == Keys.Control)
                 {
                     Core.RestoreApplication();
                     // Returning without calling the next hook keeps the key event from the other
